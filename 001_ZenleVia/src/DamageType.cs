@@ -1,0 +1,8 @@
+namespace ZenleVia
+{
+    public enum DamageType
+    {
+        PlayerActive,
+        PlayerPassive,
+    }
+}

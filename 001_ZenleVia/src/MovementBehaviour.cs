@@ -1,0 +1,7 @@
+namespace ZenleVia
+{
+    public enum MovementBehaviour
+    {
+        Continuous,
+    }
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace ZenleVia
+{
+    public class NSMonoBehaviour : MonoBehaviour
+    {
+    }
+}
