@@ -54,6 +54,26 @@ namespace ZenleVia.Tests
         }
 
         [Fact]
+        public void SlimeHopsTowardsThePlayerAfterItsFullWaitEachTime()
+        {
+            player.transform.position = new Vector2(-5f, 0f);
+            GameObject slime = Enemy<SlimeEnemyMovement>();
+            slime.GetComponent<SlimeEnemyMovement>().Set("moveTimerOffset", new Vector2(0.5f, 0.5f)).Set("randomMoveAngle", 0f).Set("moveSpeed", 1f);
+            slime.SetActive(true);
+            Rigidbody2D body = slime.GetComponent<Rigidbody2D>();
+
+            for (int hop = 0; hop < 2; hop++)
+            {
+                // Each wait is moveTimer plus moveOffset, 1.5 s: six frames of 0.25 s, then the hop.
+                EngineLoop.Run(6, 0.25f);
+                AssertNear(Vector2.zero, body.velocity);
+                EngineLoop.Run(1, 0.25f);
+                AssertNear(new Vector2(-3f, 0f), body.velocity);
+                body.velocity = Vector2.zero;
+            }
+        }
+
+        [Fact]
         public void FlockSpawnsItsMembersAroundItAndTheyMoveWithIt()
         {
             GameObject bat = Prefab("Bat");

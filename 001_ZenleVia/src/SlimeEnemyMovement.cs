@@ -28,9 +28,7 @@ namespace ZenleVia
             }
             else
             {
-                // Restarting from moveOffset rather than zero shortens every later wait to
-                // moveTimer; with 1 and 0.8, hops after the first come every 1 s.
-                elapsedTime = moveOffset;
+                elapsedTime = 0f;
                 Move();
             }
         }
@@ -45,11 +43,10 @@ namespace ZenleVia
             if (!IsInMoveRange()) return;
             Vector2 movementVector = CalculateMovementVector();
             float randomAngle = Random.Range(-randomMoveAngle, randomMoveAngle);
-            // Degrees to radians (π/180).
-            float radiansAngle = 0.017453292f * randomAngle;
+            // Degrees to radians (π/180), turned from the direction to the target.
+            float radiansAngle = 0.017453292f * randomAngle + Mathf.Atan2(movementVector.y, movementVector.x);
             Vector2 addToAngle = new Vector2(Mathf.Cos(radiansAngle), Mathf.Sin(radiansAngle));
-            // Adds a fixed-length push within ±randomMoveAngle of the +x axis, not of the target
-            // direction, so the spread tilts the hop rightward.
+            // Adds a fixed-length push within ±randomMoveAngle of the target direction.
             movementVector += (addToAngle * randomMoveStrenght);
             rb.AddForce(movementVector, ForceMode2D.Impulse);
         }
