@@ -89,8 +89,11 @@ namespace ZenleVia.Tests
 
             GameObject[] spheres = Shown("Sphere");
             Assert.Equal(10, spheres.Length);
-            AssertNear(new Vector2(1.5f, 2f), spheres[0].transform.position);
-            Assert.All(spheres, sphere => Assert.Equal(0.5f, Vector2.Distance(sphere.transform.position, player.transform.position), 4));
+            for (int i = 0; i < 10; i++)
+            {
+                float angle = i * 36f * Mathf.Deg2Rad;
+                AssertNear(new Vector2(1f + Mathf.Cos(angle) * 0.5f, 2f + Mathf.Sin(angle) * 0.5f), spheres[i].transform.position);
+            }
         }
 
         private class Thorns : DamagingPassiveAbilitySO

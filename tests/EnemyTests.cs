@@ -27,10 +27,12 @@ namespace ZenleVia.Tests
             Assert.Null(ObjectPoolManager.Spawn("slime", Vector2.zero));
 
             var health = slime.GetComponent<EnemyHealth>();
+            IPoolable returned = null;
+            health.OnReturnedToPool += pooled => returned = pooled;
             health.Damage(60f, DamageType.PlayerActive);
             health.Damage(60f, DamageType.PlayerActive);
             Assert.False(slime.activeSelf);
-            Assert.Equal(health.PoolTransform, slime.transform.parent);
+            Assert.Same(health, returned);
 
             Assert.Same(slime, ObjectPoolManager.Spawn("enemy_slime", Vector2.zero));
             Assert.Equal(100f, health.Health);
