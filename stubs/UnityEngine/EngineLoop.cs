@@ -41,8 +41,7 @@ namespace UnityEngine
             }
         }
 
-        private static Component[] Active() =>
-            GameObject.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).ToArray();
+        private static Component[] Active() => GameObject.ActiveComponents.ToArray();
 
         /// <summary>Sets a serialized field, or the backing field of a [field: SerializeField] property, as loaded scene and asset data would.</summary>
         public static T Set<T>(this T target, string name, object value)

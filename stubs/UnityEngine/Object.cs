@@ -115,6 +115,7 @@ namespace UnityEngine
         public Transform transform => (Transform)components[0];
         public bool activeSelf { get; private set; } = true;
         internal bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+        internal static IEnumerable<Component> ActiveComponents => scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components);
 
         public static GameObject FindWithTag(string tag) => scene.Find(g => g.tag == tag && g.activeInHierarchy);
 

@@ -27,8 +27,7 @@ namespace UnityEngine
 
     public static class Physics2D
     {
-        private static IEnumerable<Collider2D> colliders =>
-            GameObject.scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider2D>());
+        private static IEnumerable<Collider2D> colliders => GameObject.ActiveComponents.OfType<Collider2D>();
 
         public static Collider2D[] OverlapCircleAll(Vector2 point, float radius) =>
             colliders.Where(c => Vector2.Distance(point, c.transform.position) <= radius + c.radius).ToArray();
