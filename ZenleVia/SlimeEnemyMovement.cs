@@ -43,8 +43,8 @@ namespace ZenleVia
             if (!IsInMoveRange()) return;
             Vector2 movementVector = CalculateMovementVector();
             float randomAngle = Random.Range(-randomMoveAngle, randomMoveAngle);
-            // Degrees to radians (π/180), turned from the direction to the target.
-            float radiansAngle = 0.017453292f * randomAngle + Mathf.Atan2(movementVector.y, movementVector.x);
+            // Turned from the direction to the target.
+            float radiansAngle = Mathf.Deg2Rad * randomAngle + Mathf.Atan2(movementVector.y, movementVector.x);
             Vector2 addToAngle = new Vector2(Mathf.Cos(radiansAngle), Mathf.Sin(radiansAngle));
             // Adds a fixed-length push within ±randomMoveAngle of the target direction.
             movementVector += (addToAngle * randomMoveStrenght);
