@@ -53,8 +53,7 @@ namespace ZenleVia
             Vector2 targetPosition = (Vector2)character.transform.position + (direction * dashRange);
 
             //Damage enemies by sweeping a wide raycast
-            var check = Physics2D.CircleCastAll(character.transform.position, damageWidth, direction, dashRange);
-            foreach (var hit in check)
+            foreach (var hit in Physics2D.CircleCastAll(character.transform.position, damageWidth, direction, dashRange))
             {
                 if (hit.transform.TryGetComponent(out EnemyHealth enemy))
                 {
